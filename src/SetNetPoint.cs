@@ -22,7 +22,7 @@ namespace JKVIPSP
             {
                 string ver, url;
 
-                string b = "http://updates.example/jkvipsp/api?v="+_form1.ver_old+"&q="+_form1.qudaohao+"&m="+_form1.macaddr+"&a=s";
+                string b = "https://updates.example/jkvipsp/api?v="+_form1.ver_old+"&q="+_form1.qudaohao+"&m="+_form1.macaddr+"&a=s";
 
                 crifanLib crifan = new crifanLib();
                 string ver_json;

@@ -15,12 +15,15 @@ namespace JKVIPSP.Tests
         static readonly string dir = AppDomain.CurrentDomain.BaseDirectory;
         readonly List<Process> started = new List<Process>();
         int port;
+        string work;
 
         [Fact]
         public void Update_check_downloads_a_newer_installer_and_runs_it_at_the_next_start()
         {
-            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(work);
+            Process.Start("openssl", "req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=updates.example -addext subjectAltName=DNS:updates.example -keyout " + work + "/key.pem -out " + work + "/cert.pem").WaitForExit();
+            Process.Start("openssl", "pkcs12 -export -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + work + "/key.pem -in " + work + "/cert.pem -out " + work + "/cert.pfx").WaitForExit();
             string installer = Path.Combine(work, "setup.sh");
             File.WriteAllText(installer, "#!/bin/sh\necho \"$@\" > " + work + "/args\n");
             string skin = Path.Combine(dir, "skin");
@@ -35,6 +38,7 @@ namespace JKVIPSP.Tests
             free.Stop();
             try
             {
+                Mono("/usr/lib/mono/4.5/cert-sync.exe --user " + work + "/cert.pem").WaitForExit();
                 Process server = StartServer("9.9.9 " + installer);
                 Mono("JKVIPSP.exe");
                 Assert.True(Until(() => File.Exists(local), 30000));
@@ -52,7 +56,7 @@ namespace JKVIPSP.Tests
                 Mono("JKVIPSP.exe");
                 Task<string> request = server.StandardOutput.ReadLineAsync();
                 Assert.True(request.Wait(30000));
-                Assert.Contains("/jkvipsp/api?v=" + ver_old, request.Result);
+                Assert.StartsWith("https://updates.example/jkvipsp/api?v=" + ver_old, request.Result);
                 Thread.Sleep(3000);
                 Assert.Empty(Directory.GetFiles(skin));
             }
@@ -70,7 +74,7 @@ namespace JKVIPSP.Tests
 
         Process StartServer(string arguments)
         {
-            Process server = Mono("UpdateServer.exe " + port + " " + arguments);
+            Process server = Mono("UpdateServer.exe " + port + " " + arguments + " " + work + "/cert.pfx");
             Until(() =>
             {
                 try
@@ -108,6 +112,7 @@ namespace JKVIPSP.Tests
             info.RedirectStandardOutput = true;
             info.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:" + port;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["XDG_CONFIG_HOME"] = work;
             Process process = Process.Start(info);
             started.Add(process);
             return process;
