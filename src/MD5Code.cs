@@ -35,38 +35,30 @@ namespace JKVIPSP
                 throw new Exception("GetMD5HashFromFile() fail,error:" + ex.Message);
             }
         }
-        public string encrypt(string arg1, int arg2)
+        public string encrypt(string text, int key)
         {
-            char[] chrArray1 = arg1.ToCharArray();
-            int num1 = 2031709749 + arg2;
-            for (int num2 = 0; num2 < chrArray1.Length; num2++)
+            char[] chars = text.ToCharArray();
+            int mask = 2031709749 + key;
+            for (int i = 0; i < chars.Length; i++)
             {
-                byte num3 = (byte)((chrArray1[num2] & byte.MaxValue) ^ num1++);
-                byte num4 = (byte)((chrArray1[num2] >> 8) ^ num1++);
-                byte num5 = num4;
-                num4 = num3;
-                num3 = num5;
-                chrArray1[num2] = (char)(num4 << 8 | num3);
+                byte low = (byte)((chars[i] & byte.MaxValue) ^ mask++);
+                byte high = (byte)((chars[i] >> 8) ^ mask++);
+                chars[i] = (char)(low << 8 | high);
             }
-            return string.Intern(new string(chrArray1));
+            return string.Intern(new string(chars));
         }
 
-        public string decrypt(string arg1, int arg2)
+        public string decrypt(string text, int key)
         {
-            char[] chrArray1 = arg1.ToCharArray();
-            int num1 = 2031709749 + arg2;
-            for (int num2 = 0; num2 < chrArray1.Length; num2++)
+            char[] chars = text.ToCharArray();
+            int mask = 2031709749 + key;
+            for (int i = 0; i < chars.Length; i++)
             {
-                byte num3 = (byte)(chrArray1[num2] & byte.MaxValue);
-                byte num4 = (byte)(chrArray1[num2] >> 8);
-                byte num5 = num4;
-                num4 = num3;
-                num3 = num5;
-                num3 = (byte)(num3 ^ num1++);
-                num4 = (byte)(num4 ^ num1++);
-                chrArray1[num2] = (char)(num4 << 8 | num3);
+                byte high = (byte)((chars[i] >> 8) ^ mask++);
+                byte low = (byte)((chars[i] & byte.MaxValue) ^ mask++);
+                chars[i] = (char)(low << 8 | high);
             }
-            return string.Intern(new string(chrArray1));
+            return string.Intern(new string(chars));
         }
     }
 }
