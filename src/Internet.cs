@@ -15,8 +15,7 @@ namespace JKVIPSP
         /// </summary>
         public static bool IsConnectInternet()
         {
-            int i = 0;
-            return InternetGetConnectedState(i, 0);
+            return InternetGetConnectedState(0, 0);
         }
 
         /// <summary>
