@@ -22,11 +22,11 @@ namespace JKVIPSP
             {
                 string ver, url;
 
-                string b = "https://updates.example/jkvipsp/api?v="+_form1.ver_old+"&q="+_form1.qudaohao+"&m="+_form1.macaddr+"&a=s";
+                string ver_url = "https://updates.example/jkvipsp/api?v="+_form1.ver_old+"&q="+_form1.qudaohao+"&m="+_form1.macaddr+"&a=s";
 
                 crifanLib crifan = new crifanLib();
                 string ver_json;
-                ver_json = crifan.getUrlRespHtml(b, "gb2312");
+                ver_json = crifan.getUrlRespHtml(ver_url, "gb2312");
 
                 //更新程序
                 if (!ver_json.Equals(""))
